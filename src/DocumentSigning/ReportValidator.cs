@@ -54,6 +54,7 @@ namespace DocumentSigning
             namespaceManager = new XmlNamespaceManager(document.NameTable);
             namespaceManager.AddNamespace("ds", "http://www.w3.org/2000/09/xmldsig#");
             namespaceManager.AddNamespace("pipi", "http://signature.example/v1");
+            namespaceManager.AddNamespace("ddv", "http://signature.example/v1");
             namespaceManager.AddNamespace("XAdES", "http://uri.etsi.org/01903/v1.3.2#");
         }
         /// <summary>
