@@ -32,7 +32,8 @@ namespace DocumentSigning
                 request.Load(context.Request.InputStream);
                 XmlElement operation = request.DocumentElement.GetElementsByTagName("Body", "http://schemas.xmlsoap.org/soap/envelope/")[0].ChildNodes.OfType<XmlElement>().First();
                 Func<string, string> argument = name => operation.ChildNodes.OfType<XmlElement>().First(x => x.LocalName == name).InnerText;
-                List<string[]> owned = entries.Where(x => x[0] == argument("rfc") && x[1] == argument("password")).ToList();
+                string rfc = argument("rfc"), password = argument("password");
+                List<string[]> owned = entries.Where(x => x[0] == rfc && x[1] == password).ToList();
                 string reply;
                 if (owned.Count == 0)
                 {
