@@ -39,30 +39,25 @@ namespace DocumentSigning
                 {
                     continue;
                 }
-                int equals = line.IndexOf('=');
-                int space = line.IndexOf(' ');
-                if (space > 0 && space < equals)
-                {
-                    DateTime effective;
-                    if (!DateTime.TryParseExact(line.Substring(0, space), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out effective))
-                    {
-                        throw new FormatException("Rule line not readable: " + line);
-                    }
-                    if (effective > date)
-                    {
-                        continue;
-                    }
-                    equals -= space + 1;
-                    line = line.Substring(space + 1);
-                }
-                if (equals <= 0)
-                {
-                    throw new FormatException("Rule line not readable: " + line);
-                }
-                string name = line.Substring(0, equals).Trim();
-                string value = line.Substring(equals + 1).Trim();
                 try
                 {
+                    int equals = line.IndexOf('=');
+                    int space = line.IndexOf(' ');
+                    if (space > 0 && space < equals)
+                    {
+                        if (DateTime.ParseExact(line.Substring(0, space), "yyyy-MM-dd", CultureInfo.InvariantCulture) > date)
+                        {
+                            continue;
+                        }
+                        equals -= space + 1;
+                        line = line.Substring(space + 1);
+                    }
+                    if (equals <= 0)
+                    {
+                        throw new FormatException();
+                    }
+                    string name = line.Substring(0, equals).Trim();
+                    string value = line.Substring(equals + 1).Trim();
                     if (name == "Rate")
                     {
                         string[] fields = value.Split(';');
@@ -95,7 +90,7 @@ namespace DocumentSigning
                 }
                 catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is ArgumentException)
                 {
-                    throw new FormatException("Rule line not readable: " + line, ex);
+                    throw new FormatException("Rule line not readable: " + rawLine.Trim(), ex);
                 }
             }
         }
