@@ -139,9 +139,11 @@ namespace DocumentSigning
         {
             try
             {
-                FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-                fs.Write(source, 0, source.Length);
-                fs.Close();
+                using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                {
+                    fs.Write(source, 0, source.Length);
+                    fs.Close();
+                }
                 return true;
             }
             catch (Exception ex)

@@ -40,6 +40,7 @@ namespace DocumentSigning
 
                 Bitmap bm = barcodeWriter.Write(qrTextData);
                 byte[] arrayQR_ImagenBytes = GetImageStreamBytes(bm);
+                bm.Dispose();
                 return arrayQR_ImagenBytes;
             }
             catch (Exception ex)
@@ -70,6 +71,7 @@ namespace DocumentSigning
 
                 Bitmap bm = barcodeWriter.Write(qrTextData);
                 byte[] arrayQR_ImagenBytes = GetImageStreamBytes(bm);
+                bm.Dispose();
                 return arrayQR_ImagenBytes;
             }
             catch (Exception ex)

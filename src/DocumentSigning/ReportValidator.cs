@@ -106,7 +106,7 @@ namespace DocumentSigning
             // the comma decimal separator.
             var baseSum = element.Element(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Select(x => decimal.Parse(x.Attribute("r15b_vrednost").Value)).Sum();
             var declaredTax = Convert.ToDecimal(node.Attributes["skupna_davcna_obveznost_1500"].Value);
-            var taxSum = element.Descendants(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Elements(signatureNamespace + LocaleSource.GetString(88481)).Where(x => (String)x.Attribute("ddv_stopnja") == LocaleSource.GetString(46207)).Select(x => (decimal)x.Attribute("r16_vrednost")).Sum();
+            var taxSum = element.Descendants(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Elements(signatureNamespace + LocaleSource.GetString(88481)).Where(x => (String)x.Attribute("ddv_stopnja") == LocaleSource.GetString(46207)).Select(x => decimal.Parse(x.Attribute("r16_vrednost").Value)).Sum();
             var declaredOutput = Convert.ToDecimal(node.Attributes["skupna_donosnost_1520"].Value);
             var declaredReduced = Convert.ToDecimal(node.Attributes["dolgovani_ddv_za_odpravo_dvojne_davcne_obveznosti_1770_177"].Value);
             decimal outputRate = 0;
@@ -116,12 +116,12 @@ namespace DocumentSigning
             Boolean hasRates = false;
             var declaredLiability = Convert.ToDecimal(node.Attributes["ddv_na_uvozu_1770_177a"].Value);
             var declaredImport = Convert.ToDecimal(node.Attributes[LocaleSource.GetString(88659)].Value);
-            var importSum = element.Descendants(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Elements(signatureNamespace + LocaleSource.GetString(88708)).Select(x => (decimal)x.Attribute("r16_vrednost")).Sum();
+            var importSum = element.Descendants(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Elements(signatureNamespace + LocaleSource.GetString(88708)).Select(x => decimal.Parse(x.Attribute("r16_vrednost").Value)).Sum();
             // Counts the preceding forms minus those with ddv_sifra=1600, so forms with that code
             // do not count toward the required line attribute.
             xpathResult = element.XPathEvaluate("count(ancestor::ddv:Podatki_o_ddv/preceding-sibling::ddv:Podatki_o_ddv) - count(ancestor::ddv:Podatki_o_ddv/preceding-sibling::ddv:Podatki_o_ddv[@ddv_sifra=1600])", namespaceManager);
             var reportedCount = xpathResult != null ? Convert.ToInt32(xpathResult) : 0;
-            var lineSum = element.Descendants(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Elements(signatureNamespace + LocaleSource.GetString(89021)).Select(x => (decimal)x.Attribute(LocaleSource.GetString(106012))).Sum();
+            var lineSum = element.Descendants(signatureNamespace + "Postavke").Elements(signatureNamespace + "Podatki_o_ddv").Elements(signatureNamespace + LocaleSource.GetString(89021)).Select(x => decimal.Parse(x.Attribute(LocaleSource.GetString(106012)).Value)).Sum();
 
             var directionValid = ruleSet.IsValid(RuleSet.RuleKind.TaxDirection, direction);
             if (!directionValid)
@@ -321,7 +321,7 @@ namespace DocumentSigning
             String unitNumber = node.Attributes["stevilka_zavoda"].Value;
             Decimal totalSent = Convert.ToDecimal(node.Attributes["skupaj_poslano"].Value);
             Decimal expectedVat = Convert.ToDecimal(document.DocumentElement.SelectSingleNode("pipi:Postavke_obrazca/pipi:obrazec_ddv/pipi:Podatki_o_ddv", namespaceManager).Attributes["ddv_sifra_prekrskovalnega_zavezanca"].Value);
-            var referenceSum = xDocument.Element(dsNamespace + "Signature").Element(dsNamespace + "SignedInfo").Elements(dsNamespace + "Reference").Select(x => decimal.Parse(x.Attribute("slo").Value)).Sum();
+            var referenceSum = xDocument.Root.Element(dsNamespace + "Signature").Element(dsNamespace + "SignedInfo").Elements(dsNamespace + "Reference").Select(x => decimal.Parse(x.Attribute("slo").Value)).Sum();
             var firstCount = 0;
             var secondCount = 0;
             xpathResult = xDocument.XPathEvaluate(String.Format(LocaleSource.GetString(99667), LocaleSource.GetString(46202)), namespaceManager);
@@ -400,10 +400,10 @@ namespace DocumentSigning
             String rateKind = entry.Attributes["ddv_stopnja"].Value;
             if (rateKind == LocaleSource.GetString(46202))
             {
-                expected = declared.Value * firstRate;
+                expected = Round(declared.Value * firstRate, 2, roundingMode);
             }
             else if (rateKind == LocaleSource.GetString(46207))
-                expected = declared.Value * secondRate;
+                expected = Round(declared.Value * secondRate, 2, roundingMode);
             else
                 errors += FormatError("Obrazecddv/Podatki_o_ddv/@ddv_stopnja", String.Format("Obrazec vsebuje komulativno vsoto {0}, brez oznake za ddv stopnja", entry.Attributes["ddv_stopnja"].Value));
             // An expected value of zero, from a zero rate or an unknown rate mark, skips this
@@ -444,13 +444,13 @@ namespace DocumentSigning
             }
         }
         /// <summary>
-        /// When st_obrazcev is anything other than "NA", any VAT form present in the report
+        /// When st_obrazcev is "NA", any VAT form present in the report
         /// produces an error.
         /// </summary>
         private void ValidateFormCount()
         {
             XmlNode node = document.DocumentElement.SelectSingleNode("pipi:Obrazci_ddv", namespaceManager);
-            if (!node.Attributes["st_obrazcev"].Value.Equals("NA"))
+            if (node.Attributes["st_obrazcev"].Value.Equals("NA"))
             {
                 int count = document.DocumentElement.SelectNodes("pipi:Postavke_obrazca/pipi:obrazec_ddv/pipi:Podatki_o_ddv", namespaceManager).Count;
                 if (count > 0)

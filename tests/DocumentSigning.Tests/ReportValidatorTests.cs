@@ -29,12 +29,13 @@ namespace DocumentSigning.Tests
 
         // Each case edits the report or the rules of the valid pair and names an error line it must give.
         [Theory]
-        [InlineData("ddv_sifra_prekrskovalnega_zavezanca=\"100,00\"", "ddv_sifra_prekrskovalnega_zavezanca=\"90,00\"", "error.s89432s89445 90,00 100,00")]
+        [InlineData("ddv_sifra_prekrskovalnega_zavezanca=\"100,10\"", "ddv_sifra_prekrskovalnega_zavezanca=\"90,00\"", "error.s89432s89445 90,00 100,10")]
         [InlineData("smer_dav=\"s46207\"", "smer_dav=\"XX\"", "error.pipi:Podatki_o_ddv/@r1_vrednostNapacna vrednost za ddv XX")]
         [InlineData("datum_placila=\"2019-03-15\"", "datum_placila=\"2019-04-15\"", "error.s97732Neskladje mesec 3 vsota mesecev")]
         [InlineData("leto=\"2019\"", "leto=\"2018\"", "error.Postavke_obrazca/Podatki_o_obrazcu/@letoZamik leto 2018")]
+        [InlineData("st_obrazcev=\"1\"", "st_obrazcev=\"NA\"", "error.Obrazci_ddv/@st_obrazcevStevilo obrazcev NA")]
         [InlineData("tip_sporocila=\"WF1\"", "tip_sporocila=\"WF2\"", "error.Postavke_obrazca/Obrazec_ddvs105222 WF2")]
-        [InlineData("Rate=2019", "Rate=2020", "error.pipi:Podatki_o_ddv/@r15a_vrednostNapacna vr. bc pri stopnji 100,00 s46207")]
+        [InlineData("Rate=2019", "Rate=2020", "error.pipi:Podatki_o_ddv/@r15a_vrednostNapacna vr. bc pri stopnji 100,10 s46207")]
         [InlineData("racun_prejemnika=\"si56191000000123438\"", "racun_prejemnika=\"SI56191000000123439\"", "error.pipi:Racun/@racun_prejemnikaNeskladje med sifro SI56191000000123439 in racunom SI56 1910 0000 0123 438")]
         public void FaultsGiveTheirErrorLines(string original, string changed, string expected)
         {
