@@ -68,14 +68,14 @@ namespace DocumentSigning
                         var nodoAddendaCampos = xmlDoc.CreateElement(LocaleSource.GetString(75959), LocaleSource.GetString(76168), LocaleSource.GetString(75964));
                         XmlAttribute attrib = xmlDoc.CreateAttribute(LocaleSource.GetString(46821), LocaleSource.GetString(76189), LocaleSource.GetString(46962));
                         attrib.Value = LocaleSource.GetString(76218);
-                        XmlAttribute nodoAddendaattribns_cfdi = Comprobante.Attributes.Append(attrib);
+                        Comprobante.Attributes.Append(attrib);
                         attrib = xmlDoc.CreateAttribute(LocaleSource.GetString(76392));
                         attrib.Value = LocaleSource.GetString(75964);
-                        XmlAttribute nodoAddendaattribXSI = Comprobante.Attributes.Append(attrib);
-                        XmlAttribute attrib2 = nodoAddendaCampos.Attributes.Append(xmlDoc.CreateAttribute(LocaleSource.GetString(76075)));
+                        Comprobante.Attributes.Append(attrib);
+                        nodoAddendaCampos.Attributes.Append(xmlDoc.CreateAttribute(LocaleSource.GetString(76075)));
                         nodoAddendaCampos.Attributes.GetNamedItem(LocaleSource.GetString(76075)).Value = LocaleSource.GetString(76088) + vcfd;
 
-                        var success = Comprobante.AppendChild(nodoAddendaCampos);
+                        Comprobante.AppendChild(nodoAddendaCampos);
                     }
                 }
                 else
@@ -86,14 +86,14 @@ namespace DocumentSigning
                     var nodoAddendaCampos = xmlDoc.CreateElement(LocaleSource.GetString(75959), LocaleSource.GetString(76168), LocaleSource.GetString(75964));
                     XmlAttribute attrib = xmlDoc.CreateAttribute(LocaleSource.GetString(46821), LocaleSource.GetString(76189), LocaleSource.GetString(46962));
                     attrib.Value = LocaleSource.GetString(76218);
-                    XmlAttribute nodoAddendaattribns_cfdi = nodoComprobante.Attributes.Append(attrib);
+                    nodoComprobante.Attributes.Append(attrib);
                     attrib = xmlDoc.CreateAttribute(LocaleSource.GetString(76392));
                     attrib.Value = LocaleSource.GetString(75964);
-                    XmlAttribute nodoAddendaattribXSI = nodoComprobante.Attributes.Append(attrib);
-                    XmlAttribute attrib2 = nodoAddendaCampos.Attributes.Append(xmlDoc.CreateAttribute(LocaleSource.GetString(76075)));
+                    nodoComprobante.Attributes.Append(attrib);
+                    nodoAddendaCampos.Attributes.Append(xmlDoc.CreateAttribute(LocaleSource.GetString(76075)));
                     nodoAddendaCampos.Attributes.GetNamedItem(LocaleSource.GetString(76075)).Value = LocaleSource.GetString(76088) + vcfd;
-                    var successAddenda = nodoComprobante.AppendChild(nodoAddendaCampos);
-                    var success = xmlDoc.DocumentElement.AppendChild(nodoComprobante);
+                    nodoComprobante.AppendChild(nodoAddendaCampos);
+                    xmlDoc.DocumentElement.AppendChild(nodoComprobante);
                 }
             }
             catch (Exception) { }
@@ -109,49 +109,49 @@ namespace DocumentSigning
 
             try
             {
-                XmlNodeList Addenda = null;
-                string addendaPrefix = "";
+                XmlNodeList Comprobantes = null;
+                string cfdiPrefix = "";
                 if (emitterAddenda)
                 {
-                    addendaPrefix = LocaleSource.GetString(47217);
+                    cfdiPrefix = LocaleSource.GetString(47217);
                 }
                 else
                 {
-                    addendaPrefix = LocaleSource.GetString(13304);
+                    cfdiPrefix = LocaleSource.GetString(13304);
                 }
-                Addenda = xmlDoc.GetElementsByTagName(addendaPrefix + LocaleSource.GetString(76031));
+                Comprobantes = xmlDoc.GetElementsByTagName(cfdiPrefix + LocaleSource.GetString(76031));
 
-                if (Addenda.Count == 1)
+                if (Comprobantes.Count == 1)
                 {
-                    foreach (XmlNode xn in Addenda[0].ChildNodes)
+                    foreach (XmlNode xn in Comprobantes[0].ChildNodes)
                     {
                         // The match is on the qualified name, so a different prefix on the addenda
                         // leaves it in place.
                         if (xn.Name == LocaleSource.GetString(76048))
                         {
-                            XmlNode aux = Addenda[0].RemoveChild(xn);
+                            Comprobantes[0].RemoveChild(xn);
                         }
                     }
-                    if (Addenda[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)) != null)
+                    if (Comprobantes[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)) != null)
                     {
                         // Only the text added by AddSignatureVersion is removed; any other entries
                         // in the attribute stay.
-                        Addenda[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)).Value = Addenda[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)).Value.Replace(LocaleSource.GetString(76218), "");
+                        Comprobantes[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)).Value = Comprobantes[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)).Value.Replace(LocaleSource.GetString(76218), "");
                     }
-                    XmlElement _Addenda = (XmlElement)Addenda[0];
-                    _Addenda.RemoveAttribute(LocaleSource.GetString(76392));
+                    XmlElement Comprobante = (XmlElement)Comprobantes[0];
+                    Comprobante.RemoveAttribute(LocaleSource.GetString(76392));
                     // The attribute is dropped once only whitespace is left in it.
-                    if (Addenda[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)) != null && Addenda[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)).Value.Trim() == "")
+                    if (Comprobantes[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)) != null && Comprobantes[0].Attributes.GetNamedItem(LocaleSource.GetString(76424)).Value.Trim() == "")
                     {
-                        _Addenda.RemoveAttribute(LocaleSource.GetString(76424));
+                        Comprobante.RemoveAttribute(LocaleSource.GetString(76424));
                     }
                     //si ya no tiene atributos ni hijos entonces lo elimina
 
-                    if (!_Addenda.HasAttributes && !_Addenda.HasChildNodes)
+                    if (!Comprobante.HasAttributes && !Comprobante.HasChildNodes)
                     {
                         // The removal uses the document element as parent, so the container must
                         // be its direct child.
-                        XmlNode auxE = xmlDoc.DocumentElement.RemoveChild(Addenda[0]);
+                        xmlDoc.DocumentElement.RemoveChild(Comprobantes[0]);
                     }
                 }
             }
