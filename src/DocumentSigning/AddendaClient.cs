@@ -80,8 +80,8 @@ namespace DocumentSigning
                 // empty and the reply counts as a failure.
                 if (doc.DocumentElement.HasAttribute(LocaleSource.GetString(70510)) && doc.DocumentElement.HasAttribute(LocaleSource.GetString(70043)))
                 {
-                    strErrorID = doc.DocumentElement.Attributes[LocaleSource.GetString(70510)].Value.ToString();
-                    strMessage = doc.DocumentElement.Attributes[LocaleSource.GetString(70043)].Value.ToString();
+                    strErrorID = doc.DocumentElement.Attributes[LocaleSource.GetString(70510)].Value;
+                    strMessage = doc.DocumentElement.Attributes[LocaleSource.GetString(70043)].Value;
                 }
                 if (strErrorID != LocaleSource.GetString(77255))
                 {
@@ -112,8 +112,8 @@ namespace DocumentSigning
                 doc.LoadXml(strXMLResponse);
                 if (doc.DocumentElement.HasAttribute(LocaleSource.GetString(70510)) && doc.DocumentElement.HasAttribute(LocaleSource.GetString(70043)))
                 {
-                    strErrorID = doc.DocumentElement.Attributes[LocaleSource.GetString(70510)].Value.ToString();
-                    strMessage = doc.DocumentElement.Attributes[LocaleSource.GetString(70043)].Value.ToString();
+                    strErrorID = doc.DocumentElement.Attributes[LocaleSource.GetString(70510)].Value;
+                    strMessage = doc.DocumentElement.Attributes[LocaleSource.GetString(70043)].Value;
                 }
                 if (strErrorID == LocaleSource.GetString(77255))
                 {

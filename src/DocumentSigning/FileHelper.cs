@@ -114,7 +114,7 @@ namespace DocumentSigning
                     }
                     else
                     {
-                        double dTime = ((TimeSpan)(DateTime.Now - moment)).TotalMinutes;
+                        double dTime = (DateTime.Now - moment).TotalMinutes;
                         if (dTime > 1)
                         {
                             fileExist = false;
