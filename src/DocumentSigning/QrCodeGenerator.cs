@@ -80,10 +80,10 @@ namespace DocumentSigning
             return null;
         }
 
-        private static byte[] GetImageStreamBytes(System.Drawing.Bitmap i)
+        private static byte[] GetImageStreamBytes(Bitmap image)
         {
-            System.Drawing.ImageConverter _imageConverter = new System.Drawing.ImageConverter();
-            return (byte[])_imageConverter.ConvertTo(i, typeof(byte[]));
+            ImageConverter imageConverter = new ImageConverter();
+            return (byte[])imageConverter.ConvertTo(image, typeof(byte[]));
         }
     }
 }
