@@ -22,7 +22,7 @@ namespace DocumentSigning
         private object xpathResult;
         private Int32 year;
         private String errors = "";
-        // ROUNDING MODE AwayFromZero Nacin zakorkroan
+        // Rounding mode (nacin zaokrozevanja), AwayFromZero unless the constructor is given another
         private MidpointRounding roundingMode = MidpointRounding.AwayFromZero;
         internal static readonly string LineBreak = Environment.NewLine;
         private XNamespace dsNamespace = "http://www.w3.org/2000/09/xmldsig#";
