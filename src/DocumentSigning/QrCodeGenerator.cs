@@ -38,10 +38,11 @@ namespace DocumentSigning
                 barcodeWriter.Options = encodingOptions;
                 barcodeWriter.Format = BarcodeFormat.QR_CODE;
 
-                Bitmap bm = barcodeWriter.Write(qrTextData);
-                byte[] arrayQR_ImagenBytes = GetImageStreamBytes(bm);
-                bm.Dispose();
-                return arrayQR_ImagenBytes;
+                using (Bitmap bm = barcodeWriter.Write(qrTextData))
+                {
+                    byte[] arrayQR_ImagenBytes = GetImageStreamBytes(bm);
+                    return arrayQR_ImagenBytes;
+                }
             }
             catch (Exception ex)
             {
@@ -69,10 +70,11 @@ namespace DocumentSigning
                 barcodeWriter.Options = encodingOptions;
                 barcodeWriter.Format = BarcodeFormat.QR_CODE;
 
-                Bitmap bm = barcodeWriter.Write(qrTextData);
-                byte[] arrayQR_ImagenBytes = GetImageStreamBytes(bm);
-                bm.Dispose();
-                return arrayQR_ImagenBytes;
+                using (Bitmap bm = barcodeWriter.Write(qrTextData))
+                {
+                    byte[] arrayQR_ImagenBytes = GetImageStreamBytes(bm);
+                    return arrayQR_ImagenBytes;
+                }
             }
             catch (Exception ex)
             {
